@@ -34,6 +34,8 @@ public class Level
 
     public Click click;
 
+    private float physicsTime;
+
     private System.Collections.Generic.HashSet<UnityEngine.GameObject> started = new System.Collections.Generic.HashSet<UnityEngine.GameObject>();
 
     public Level()
@@ -203,11 +205,16 @@ public class Level
                 gameObject.SendMessage("Start");
             }
         }
-        if (UnityEngine.Time.timeScale > 0f)
+        // Physics steps run as the frames' time adds up, as in the engine, so a short frame may have none.
+        this.physicsTime += UnityEngine.Time.deltaTime;
+        UnityEngine.Time.inFixedTimeStep = true;
+        while (this.physicsTime >= UnityEngine.Time.fixedDeltaTime)
         {
+            this.physicsTime -= UnityEngine.Time.fixedDeltaTime;
             this.Send("FixedUpdate");
-            UnityEngine.Physics2D.Simulate(UnityEngine.Time.deltaTime);
+            UnityEngine.Physics2D.Simulate(UnityEngine.Time.fixedDeltaTime);
         }
+        UnityEngine.Time.inFixedTimeStep = false;
         this.Send("Update");
         foreach (UnityEngine.Animator animator in UnityEngine.Object.FindObjectsOfType<UnityEngine.Animator>())
         {

@@ -180,12 +180,17 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
 
+        public static float fixedDeltaTime = 0.02f;
+
         // Set by the host each frame.
         public static float unscaledDeltaTime;
 
+        // Set by the host while it runs the physics steps, whose deltaTime is fixedDeltaTime.
+        public static bool inFixedTimeStep;
+
         public static float deltaTime
         {
-            get { return unscaledDeltaTime * timeScale; }
+            get { return inFixedTimeStep ? fixedDeltaTime : unscaledDeltaTime * timeScale; }
         }
     }
 
