@@ -1008,11 +1008,25 @@ public class PlayerVariableHeight : UnityEngine.MonoBehaviour
 
 
 
+    private void Update()
+
+    {
+
+        // A press or release is kept for the next physics step, since a frame may run none. While
+        // paused, none runs, and a press is not kept for after the pause.
+        this.jumpPressed |= UnityEngine.Input.GetButtonDown("Jump") && UnityEngine.Time.timeScale > 0f;
+
+        this.jumpReleased |= UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.Space);
+
+    }
+
+
+
     private void FixedUpdate()
 
     {
 
-        if (UnityEngine.Input.GetButtonDown("Jump") && this.IsGrounded)
+        if (this.jumpPressed && this.IsGrounded)
 
         {
 
@@ -1037,13 +1051,17 @@ public class PlayerVariableHeight : UnityEngine.MonoBehaviour
 
         // Releasing Space ends the boost early, which is what makes the jump height variable.
         // Otherwise it ends once jumpTime exceeds buttonTime.
-        if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.Space) || this.jumpTime > this.buttonTime)
+        if (this.jumpReleased || this.jumpTime > this.buttonTime)
 
         {
 
             this.jumping = false;
 
         }
+
+        this.jumpPressed = false;
+
+        this.jumpReleased = false;
 
         // Rising, or exactly zero vertical speed, uses the lighter gravityScale. Only a negative
         // speed switches to fallingGravityScale, so falls are faster than rises.
@@ -1114,6 +1132,14 @@ public class PlayerVariableHeight : UnityEngine.MonoBehaviour
 
 
     private bool jumping;
+
+
+
+    private bool jumpPressed;
+
+
+
+    private bool jumpReleased;
 
 
 

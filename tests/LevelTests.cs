@@ -57,13 +57,31 @@ public class LevelTests
     }
 
     [Xunit.Fact]
+    public void JumpSeesAPressAndAReleaseOnFramesWithNoPhysicsStep()
+    {
+        // Frames of 0.01 s, so that only every second frame has a physics step.
+        UnityEngine.Time.unscaledDeltaTime = 0.01f;
+        this.level.Step(10);
+        this.level.Step(UnityEngine.KeyCode.Space);
+        this.level.Step();
+        Xunit.Assert.True(this.Body().velocity.y > 0f);
+        this.level.Step(101);
+        this.level.Step(3, UnityEngine.KeyCode.Space);
+        this.level.Step(2);
+        float rising = this.Body().velocity.y;
+        this.level.Step(2);
+        Xunit.Assert.True(this.Body().velocity.y < rising);
+    }
+
+    [Xunit.Fact]
     public void TheWallAtTheSideDoesNotGroundThePlayer()
     {
         this.level.Step(200, UnityEngine.KeyCode.D);
         this.level.Step(3, UnityEngine.KeyCode.D, UnityEngine.KeyCode.Space);
-        this.level.Step(UnityEngine.KeyCode.D);
+        this.level.Step(2, UnityEngine.KeyCode.D);
         float rising = this.Body().velocity.y;
         this.level.Step(UnityEngine.KeyCode.D, UnityEngine.KeyCode.Space);
+        this.level.Step(UnityEngine.KeyCode.D);
         Xunit.Assert.True(this.Body().velocity.y < rising);
     }
 
