@@ -479,7 +479,7 @@ public class CoinScript : UnityEngine.MonoBehaviour
     {
 
         // ~layerMask ignores the layers in layerMask.
-        UnityEngine.RaycastHit2D raycastHit2D = UnityEngine.Physics2D.Raycast(this.ct.position, this.ct.position, this.radiusRay, ~this.layerMask);
+        UnityEngine.RaycastHit2D raycastHit2D = UnityEngine.Physics2D.Raycast(this.ct.position, this.ct.right, this.radiusRay, ~this.layerMask);
 
         if (raycastHit2D && raycastHit2D.collider.CompareTag("Player"))
 

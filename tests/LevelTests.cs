@@ -197,6 +197,15 @@ public class LevelTests
     }
 
     [Xunit.Fact]
+    public void CoinSeesThePlayerWithinItsReachOnItsRight()
+    {
+        this.level.coin.transform.position = new UnityEngine.Vector3(-2f, 0.5f, 0f);
+        this.level.Step(8, UnityEngine.KeyCode.A);
+        this.level.Step(5);
+        Xunit.Assert.False(this.level.coin);
+    }
+
+    [Xunit.Fact]
     public void PressingFRemovesTheWall()
     {
         this.level.Step(200, UnityEngine.KeyCode.D);
