@@ -1155,7 +1155,7 @@ public class PressButton : UnityEngine.MonoBehaviour
 
     {
 
-        this.animator.GetComponent<UnityEngine.Animator>();
+        this.animator = base.GetComponent<UnityEngine.Animator>();
 
     }
 
