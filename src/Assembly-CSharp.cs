@@ -131,11 +131,11 @@ public class SkeletonWalk : UnityEngine.MonoBehaviour
 
     {
 
-        float num = this.movingForward ? 1f : -1f;
+        float direction = this.movingForward ? 1f : -1f;
 
-        UnityEngine.Vector2 vector = new UnityEngine.Vector2(base.transform.right.x, base.transform.right.y) * this.speedskeleton * num * UnityEngine.Time.deltaTime;
+        UnityEngine.Vector2 step = new UnityEngine.Vector2(base.transform.right.x, base.transform.right.y) * this.speedskeleton * direction * UnityEngine.Time.deltaTime;
 
-        this.rbp.MovePosition(this.rbp.position + vector);
+        this.rbp.MovePosition(this.rbp.position + step);
 
         // With defaults, each leg lasts stopDistance / speedskeleton = 2 / 5 = 0.4 s before the
         // direction flips.
@@ -257,11 +257,11 @@ public class WalkAndAttackSpider : UnityEngine.MonoBehaviour
 
         {
 
-            float num = this.movingForward ? 1f : -1f;
+            float direction = this.movingForward ? 1f : -1f;
 
-            UnityEngine.Vector2 vector = new UnityEngine.Vector2(base.transform.up.x, base.transform.up.y) * this.speedSpider * num * UnityEngine.Time.deltaTime;
+            UnityEngine.Vector2 step = new UnityEngine.Vector2(base.transform.up.x, base.transform.up.y) * this.speedSpider * direction * UnityEngine.Time.deltaTime;
 
-            this.rbp.MovePosition(this.rbp.position + vector);
+            this.rbp.MovePosition(this.rbp.position + step);
 
             // distance measures path length regardless of direction. With defaults, the spider
             // turns every 2 / 5 = 0.4 s of movement.
@@ -619,9 +619,9 @@ public class FootstepSounds : UnityEngine.MonoBehaviour
 
             // The integer Range excludes its maximum, so every index from 0 to Length - 1 can be
             // picked.
-            int num = UnityEngine.Random.Range(0, this.footstepSounds.Length);
+            int index = UnityEngine.Random.Range(0, this.footstepSounds.Length);
 
-            this.audioSource.clip = this.footstepSounds[num];
+            this.audioSource.clip = this.footstepSounds[index];
 
             this.audioSource.Play();
 
@@ -1228,9 +1228,9 @@ public class PressButton : UnityEngine.MonoBehaviour
 
         {
 
-            UnityEngine.RaycastHit2D raycastHit2D2 = UnityEngine.Physics2D.Raycast(base.transform.position, base.transform.right, this.dtp, ~this.layerMask);
+            UnityEngine.RaycastHit2D raycastHit2D = UnityEngine.Physics2D.Raycast(base.transform.position, base.transform.right, this.dtp, ~this.layerMask);
 
-            if (raycastHit2D2 && raycastHit2D2.collider.CompareTag("Player"))
+            if (raycastHit2D && raycastHit2D.collider.CompareTag("Player"))
 
             {
 
@@ -1262,7 +1262,7 @@ public class PressButton : UnityEngine.MonoBehaviour
 
             }
 
-            else if (!raycastHit2D2)
+            else if (!raycastHit2D)
 
             {
 
@@ -1520,9 +1520,9 @@ public class WatchCamera : UnityEngine.MonoBehaviour
 
             // Positions are rounded to whole units, so facing changes only when the player crosses
             // into a new unit. Jitter within one unit never flips the camera.
-            int num = UnityEngine.Mathf.RoundToInt(this.player.position.x);
+            int roundedX = UnityEngine.Mathf.RoundToInt(this.player.position.x);
 
-            if (num > this.lastX)
+            if (roundedX > this.lastX)
 
             {
 
@@ -1530,7 +1530,7 @@ public class WatchCamera : UnityEngine.MonoBehaviour
 
             }
 
-            else if (num < this.lastX)
+            else if (roundedX < this.lastX)
 
             {
 
@@ -1540,13 +1540,13 @@ public class WatchCamera : UnityEngine.MonoBehaviour
 
             this.lastX = UnityEngine.Mathf.RoundToInt(this.player.position.x);
 
-            UnityEngine.Vector3 vector;
+            UnityEngine.Vector3 target;
 
             if (this.faceLeft)
 
             {
 
-                vector = new UnityEngine.Vector3(this.player.position.x - this.offset.x, this.player.position.y + this.offset.y, base.transform.position.z);
+                target = new UnityEngine.Vector3(this.player.position.x - this.offset.x, this.player.position.y + this.offset.y, base.transform.position.z);
 
             }
 
@@ -1554,16 +1554,14 @@ public class WatchCamera : UnityEngine.MonoBehaviour
 
             {
 
-                vector = new UnityEngine.Vector3(this.player.position.x + this.offset.x, this.player.position.y + this.offset.y, base.transform.position.z);
+                target = new UnityEngine.Vector3(this.player.position.x + this.offset.x, this.player.position.y + this.offset.y, base.transform.position.z);
 
             }
 
             // The Lerp factor is dumping times the frame time. At 60 fps that is 1.5 / 60 = 0.025,
             // so the camera covers 2.5% of the remaining gap each frame. Lerp clamps the factor,
             // so a frame of 0.67 s or longer snaps straight to the target.
-            UnityEngine.Vector3 vector2 = UnityEngine.Vector3.Lerp(base.transform.position, vector, this.dumping * UnityEngine.Time.deltaTime);
-
-            base.transform.position = vector2;
+            base.transform.position = UnityEngine.Vector3.Lerp(base.transform.position, target, this.dumping * UnityEngine.Time.deltaTime);
 
         }
 
