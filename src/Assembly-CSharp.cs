@@ -1332,19 +1332,19 @@ public class RespawnPlayer : UnityEngine.MonoBehaviour
 
     {
 
-        if (this.ch)
+        if (this.counting)
 
         {
 
-            // n only grows while ch is set, and ch clears once n passes 3. n then stays just above
-            // 3 for the life of the object.
-            this.n += UnityEngine.Time.deltaTime;
+            // elapsed only grows while counting is set, and counting clears once it passes 3. It
+            // then stays just above 3 for the life of the object.
+            this.elapsed += UnityEngine.Time.deltaTime;
 
-            if (this.n > 3f)
+            if (this.elapsed > 3f)
 
             {
 
-                this.ch = false;
+                this.counting = false;
 
             }
 
@@ -1352,7 +1352,7 @@ public class RespawnPlayer : UnityEngine.MonoBehaviour
 
         // The respawn prompt stays hidden for the first second. After that it shows whenever no
         // Player-tagged object was found on the previous frame.
-        if (!this.player && this.n > 1f)
+        if (!this.player && this.elapsed > 1f)
 
         {
 
@@ -1399,7 +1399,7 @@ public class RespawnPlayer : UnityEngine.MonoBehaviour
 
     [Unity.VisualScripting.DoNotSerialize]
 
-    private float n;
+    private float elapsed;
 
 
 
@@ -1415,7 +1415,7 @@ public class RespawnPlayer : UnityEngine.MonoBehaviour
 
 
 
-    private bool ch = true;
+    private bool counting = true;
 
 }
 public class ScreenSize : UnityEngine.MonoBehaviour
