@@ -641,8 +641,6 @@ public class FootstepSounds : UnityEngine.MonoBehaviour
 
             this.isGrounded = true;
 
-            // Losing contact with a Ground-tagged collider sets Jumping, so walking off a ledge
-            // also plays the jump animation.
             this.animator.SetBool("Jumping", false);
 
         }
@@ -661,6 +659,8 @@ public class FootstepSounds : UnityEngine.MonoBehaviour
 
             this.isGrounded = false;
 
+            // Losing contact with a Ground-tagged collider sets Jumping, so walking off a ledge
+            // also plays the jump animation.
             this.animator.SetBool("Jumping", true);
 
         }
